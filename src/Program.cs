@@ -46,8 +46,12 @@ namespace ixnerel
             {
                 // Setup must finish before any slideshow is opened, so the launcher blocks until
                 // it exits.
-                Process process = Process.Start(setupPath);
-                process.WaitForExit();
+                try
+                {
+                    Process process = Process.Start(setupPath);
+                    process.WaitForExit();
+                }
+                catch (System.ComponentModel.Win32Exception) { }
             }
 
             exists = System.IO.Directory.Exists(current_path);
@@ -90,14 +94,18 @@ namespace ixnerel
                         run_presentation.StartInfo.FileName = pptx_file_name;
                         run_presentation.StartInfo.CreateNoWindow = true;
                         run_presentation.StartInfo.UseShellExecute = true;
-                        run_presentation.Start();
-                        /***********This line brings the window to the foreground****/
-                        IntPtr handle = run_presentation.MainWindowHandle;
-                        // MainWindowHandle may still be zero right after Start, since the handle
-                        // is read without waiting for input idle.
-                        SetForegroundWindow(handle);
-                        // The stick copy is shown and closed before the local folder is scanned.
-                        run_presentation.WaitForExit();
+                        // Start returns false when a running player takes the file; there is then
+                        // no process to bring forward or wait for.
+                        if (run_presentation.Start())
+                        {
+                            /***********This line brings the window to the foreground****/
+                            IntPtr handle = run_presentation.MainWindowHandle;
+                            // MainWindowHandle may still be zero right after Start, since the handle
+                            // is read without waiting for input idle.
+                            SetForegroundWindow(handle);
+                            // The stick copy is shown and closed before the local folder is scanned.
+                            run_presentation.WaitForExit();
+                        }
                      }
                 }
 
@@ -129,7 +137,7 @@ namespace ixnerel
                     run_presentation.StartInfo.FileName = pptx_file_name1;
                     run_presentation.StartInfo.CreateNoWindow = true;
                     run_presentation.StartInfo.UseShellExecute = true;
-                    run_presentation.Start();
+                    if (!run_presentation.Start()) return;
                     /***********This line brings the window to the foreground****/
                     IntPtr handle = run_presentation.MainWindowHandle;
                     SetForegroundWindow(handle);
